@@ -318,6 +318,7 @@ namespace PCLinkMSChart
                     chartInit();
                     decideX();
                     decideY();
+                    bReturn = true;
                 }
 
                 return bReturn;
