@@ -109,8 +109,18 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (text != shownToolTip)
             {
                 shownToolTip = text;
-                toolTip.SetToolTip(this, text);
+                if (text.Length == 0)
+                    toolTip.Hide(this);
+                else
+                    toolTip.Show(text, this, e.X + 12, e.Y + 18);
             }
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            shownToolTip = "";
+            toolTip.Hide(this);
         }
 
         private string StripLineToolTip(int x, int y)
