@@ -199,12 +199,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
             using (StringFormat center = new StringFormat { Alignment = StringAlignment.Center })
             {
                 List<(double From, double To, string Text)> custom = area.AxisX.CustomLabels.Labels;
+                bool pointLabels = area.AxisX.LabelStyle.Enabled && custom.Count == 0;
                 foreach (double x in Steps(area.AxisX, layout.XMin, layout.XMax))
                 {
                     float px = layout.PixelX(x);
                     g.DrawLine(grid, px, plot.Top, px, plot.Bottom);
-                    string label = layout.LabelAt(x);
-                    if (area.AxisX.LabelStyle.Enabled && custom.Count == 0 && label != null)
+                    string label = pointLabels ? layout.LabelAt(x) : null;
+                    if (label != null)
                         g.DrawString(label, xFont, text, px, plot.Bottom + 3, center);
                 }
                 if (area.AxisX.LabelStyle.Enabled)
