@@ -429,9 +429,8 @@ namespace PCLinkMSChart
         {
             EachDateRecCount = this._Para1MaxRecNum; // Note** EachdateRecCount can be used directly 
 
-            // Convert.ToInt32 rounds TotalDays to the nearest whole number, so a time-of-day
-            // difference between the two dates can add or drop a day.
-            TimeSpan Diff_dt = new TimeSpan(_EndDate.Ticks - _StartDate.Ticks);
+            // Counts calendar days, so the times of day cannot add or drop a day.
+            TimeSpan Diff_dt = new TimeSpan(_EndDate.Date.Ticks - _StartDate.Date.Ticks);
             days = Convert.ToInt32(Diff_dt.TotalDays);
             // decide xaxis interval 1/2
             if (days <= 14)
@@ -582,9 +581,13 @@ namespace PCLinkMSChart
                         break;
                     }
                 }
-                // A date not found leaves idx at XValues.Length, which addresses past the end of
-                // the slot arrays. Readings with a PSlot other than 0, 1 or 2 are not placed, but
-                // they have already moved Y1Max and Y1Min.
+                // A date not found leaves idx at XValues.Length, and the last label has no slots,
+                // so such readings are not placed. Neither are readings with a PSlot other than
+                // 0, 1 or 2, but both have already moved Y1Max and Y1Min.
+                if (idx >= days)
+                {
+                    continue;
+                }
                 if (myDataStruct.PSlot == 0)
                 {
                     // Slot address is EachDateRecCount times the date index plus the readings

@@ -400,6 +400,7 @@ namespace PCLinkMSChart
             }
 
             //=== Legends Setting ================================
+            Chart1.Legends.Clear();
             Chart1.Legends.Add(new Legend("Legends1"));
             // The legend box is placed by hand in chart percentages, as a strip along the bottom
             // starting at X 20, just below the HR area, which ends at Y 92.
@@ -411,7 +412,7 @@ namespace PCLinkMSChart
             Chart1.Legends["Legends1"].IsTextAutoFit = false;
             Chart1.Legends["Legends1"].LegendStyle = LegendStyle.Row;
 
-            Chart1.Series[2].Legend = "Legends1";
+            Chart1.Series["Sys"].Legend = Chart1.Series["Dia"].Legend = Chart1.Series["HR"].Legend = "Legends1";
 
             Chart1.Legends["Legends1"].Position.Auto = false;
             Chart1.Legends["Legends1"].Position.Height = 5;
@@ -638,10 +639,9 @@ namespace PCLinkMSChart
         //========================
         private void decideX()
         {
-            TimeSpan span = new TimeSpan(_EndDate.Ticks - _StartDate.Ticks);
+            TimeSpan span = new TimeSpan(_EndDate.Date.Ticks - _StartDate.Date.Ticks);
 
-            // Convert.ToInt32 rounds to the nearest whole day, with ties going to even, so a span
-            // of 9.5 days gives 10.
+            // Counts calendar days, so the times of day cannot add or drop a day.
             days = Convert.ToInt32(span.TotalDays);
 
             // The range length picks the label step and adds one extra step of padding. Example:
@@ -779,6 +779,13 @@ namespace PCLinkMSChart
                         {
                             break;
                         }
+                    }
+
+                    // A date not found leaves index at XValues.Length, and the last label has no
+                    // slots, so such readings are not filed.
+                    if (index >= days)
+                    {
+                        continue;
                     }
 
                     // Slot = slots per date times date index, plus readings already filed for that

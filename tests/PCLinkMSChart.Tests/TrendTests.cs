@@ -52,6 +52,13 @@ namespace PCLinkMSChart.Tests
             Assert.Equal(110, band.IntervalOffset);
             Assert.Equal(50, band.StripWidth);
             AssertPng(trend.getImage());
+
+            // The times of day make the span 1.4 days; a reading on the end date still gets a
+            // slot, and one from before the start is left out.
+            LinearTrend late = NewTrend(1, new List<MPDataStruct> { Meter("3/1/2020", "AM 08:00", 0, 90), Meter("3/4/2020", "AM 08:00", 0, 140) });
+            Assert.True(late.ExeQuery(LTParaEnum.Glucose, new DateTime(2020, 3, 2, 20, 0, 0), new DateTime(2020, 3, 4, 6, 0, 0), MPUnitEnum.mgdl, "mg/dL", false));
+            late.showChart();
+            Assert.Equal(new[] { double.NaN, double.NaN, 140 }, Ys(ChartOf(late), "Para1_All"));
         }
 
         [Theory]
