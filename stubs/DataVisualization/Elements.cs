@@ -25,6 +25,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
         }
 
+        protected override void InsertItem(int index, T item)
+        {
+            if (Find(item.Name) != null)
+                throw new ArgumentException("A chart element is already named '" + item.Name + "'.");
+            base.InsertItem(index, item);
+        }
+
         internal T Find(string name)
         {
             foreach (T item in this)

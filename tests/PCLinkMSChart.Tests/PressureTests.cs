@@ -37,6 +37,15 @@ namespace PCLinkMSChart.Tests
             Assert.Equal(2, chart.ChartAreas["Pressure"].AxisY.StripLines.Count);
             AssertPng(pressure.getImage());
 
+            // A second query on the same control, spanning 1.4 days: the end-date reading gets a
+            // slot, one from before the start is left out, and the chart draws again.
+            pressure.BPDataList.Add(Pressure("3/7/2020", "AM 08:00", 140, 90, 80));
+            Assert.True(pressure.ExeQuery(new DateTime(2020, 3, 5, 20, 0, 0), new DateTime(2020, 3, 7, 6, 0, 0), MPUnitEnum.mmHg, "mmHg", "bpm", true));
+            pressure.showChart();
+            Assert.Equal(new[] { 132.0, 136, 140 }, Ys(chart, "Slot1"));
+            Assert.Single(chart.Legends);
+            AssertPng(pressure.getImage());
+
             PressureLinearTrend empty = new PressureLinearTrend(Lang);
             empty.BPDataList = new List<BPDataStruct>();
             Assert.True(empty.ExeQuery(new DateTime(2020, 3, 2), new DateTime(2020, 3, 6), MPUnitEnum.mmHg, "mmHg", "bpm", false));
