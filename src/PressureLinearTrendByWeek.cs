@@ -102,8 +102,8 @@ namespace PCLinkMSChart
         private string str_Sys_TargetRange,str_Dia_TargetRange,str_HR_TargetRange;
 
         /// <summary>
-        /// Copied from ExeQuery. The BP target flag makes showChart call ShowTargetRange, which
-        /// fills the bands of both areas. The two Avg flags decide, per parameter, between raw
+        /// Copied from ExeQuery. Either target flag makes showChart call ShowTargetRange, which
+        /// fills the bands of the flagged areas. The two Avg flags decide, per parameter, between raw
         /// connecting lines and interpolated average lines.
         /// </summary>
         private bool _bBPShowTargetRange;
@@ -543,9 +543,9 @@ namespace PCLinkMSChart
 
             mOverYMax = mOverYMin = mOverHRYMax = mOverHRYMin = 0;
 
-            // ShowTargetRange replaces the strip lines of both areas, the HR area included, when
-            // this one flag is set.
-            if (_bBPShowTargetRange)
+            // ShowTargetRange replaces the strip lines of both areas and shows the bands whose
+            // flag is set.
+            if (_bBPShowTargetRange || _bHRShowTargetRange)
             {
                 ShowTargetRange();
             }
@@ -664,11 +664,17 @@ namespace PCLinkMSChart
             // on the same axis.
             Chart1.ChartAreas["Pressure"].AxisY.StripLines.Clear();
 
-            Chart1.ChartAreas["Pressure"].AxisY.StripLines.Add(stripline_Sys);
-            Chart1.ChartAreas["Pressure"].AxisY.StripLines.Add(stripline_Dia);
+            if (_bBPShowTargetRange)
+            {
+                Chart1.ChartAreas["Pressure"].AxisY.StripLines.Add(stripline_Sys);
+                Chart1.ChartAreas["Pressure"].AxisY.StripLines.Add(stripline_Dia);
+            }
 
             Chart1.ChartAreas["HR"].AxisY.StripLines.Clear();
-            Chart1.ChartAreas["HR"].AxisY.StripLines.Add(stripline_HR);
+            if (_bHRShowTargetRange)
+            {
+                Chart1.ChartAreas["HR"].AxisY.StripLines.Add(stripline_HR);
+            }
 
         }
         #endregion

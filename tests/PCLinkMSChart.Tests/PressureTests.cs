@@ -86,6 +86,15 @@ namespace PCLinkMSChart.Tests
             Assert.Equal(new[] { 40.0, 160 }, Zoom(chart, "Pressure"));
             Assert.Equal(new[] { 40.0, 120 }, Zoom(chart, "HR"));
             AssertPng(week.getImage());
+
+            // Each target flag shows only its own bands.
+            foreach (bool bp in new[] { true, false })
+            {
+                Assert.True(week.ExeQuery(MPUnitEnum.mmHg, "mmHg", bp, true, "bpm", !bp, true));
+                week.showChart();
+                Assert.Equal(bp ? 2 : 0, ChartOf(week).ChartAreas["Pressure"].AxisY.StripLines.Count);
+                Assert.Equal(bp ? 0 : 1, ChartOf(week).ChartAreas["HR"].AxisY.StripLines.Count);
+            }
         }
     }
 }
