@@ -73,7 +73,6 @@ namespace PCLinkMSChart
         {
             CultureInfo cul = new CultureInfo(findLng, true);
             System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(findLng);
-            cul = new CultureInfo(findLng, true);
             System.Threading.Thread.CurrentThread.CurrentCulture = cul;
         }
 
@@ -176,11 +175,11 @@ namespace PCLinkMSChart
                 // and a target of 90 to 140 give 80 to 150, and data up to 152 raises the top to
                 // 160. The target band sets the scale even when it is not shaded, and both bounds
                 // are 0 if setPara1TargetRange was never called.
-                dP1max = Math.Ceiling(Convert.ToSingle(( this._Para1_Taraget_U + Convert.ToSingle(_Para1YRank) / 2) / _Para1YRank)) * _Para1YRank;
-                dP1min = Math.Floor(  Convert.ToSingle(( this._Para1_Taraget_L - Convert.ToSingle(_Para1YRank) / 2 ) / _Para1YRank)) * _Para1YRank;
+                dP1max = Math.Ceiling(Convert.ToSingle(( this._Para1_Taraget_U + _Para1YRank / 2) / _Para1YRank)) * _Para1YRank;
+                dP1min = Math.Floor(  Convert.ToSingle(( this._Para1_Taraget_L - _Para1YRank / 2 ) / _Para1YRank)) * _Para1YRank;
                 
-                dP1max = DataDefine.returnMax(dP1max, (Math.Ceiling(Convert.ToSingle((Y1Max + (Convert.ToSingle(_Para1YRank) / 2)) / _Para1YRank)) * _Para1YRank));
-                dP1min = DataDefine.returnMin(dP1min, (Math.Floor(Convert.ToSingle((Y1Min - (Convert.ToSingle(_Para1YRank) / 2)) / _Para1YRank)) * _Para1YRank));
+                dP1max = DataDefine.returnMax(dP1max, (Math.Ceiling(Convert.ToSingle((Y1Max + (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank));
+                dP1min = DataDefine.returnMin(dP1min, (Math.Floor(Convert.ToSingle((Y1Min - (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank));
                 // The lower bound never drops below 0.
                 if (dP1min < 0)
                     dP1min = 0;
@@ -273,7 +272,7 @@ namespace PCLinkMSChart
                 // Integer division maps the slot to its date label. With 3 readings per date,
                 // slots 0 to 2 share XValues[0] and slot 7 uses XValues[2]. Points added with
                 // string X values are placed by index, so repeated labels do not collapse.
-                ii = Convert.ToInt32(Math.Floor(Convert.ToDouble(i / EachDateRecCount)));
+                ii = i / EachDateRecCount;
                 strTooltip = this._strPara1 + ": " + YValues[i].PValue.ToString() + " (" + _Para1ShowUnit + ")";
                 // Only slots holding a number get the secondary line. iSStatus 3, which decideX
                 // gives empty slots, and any value other than 0, 1 or 2 add nothing.
@@ -394,8 +393,8 @@ namespace PCLinkMSChart
             Chart1.ChartAreas[0].Position.Height = 92;
 
             //add axis
-            Chart1.ChartAreas[0].AxisY.Minimum = (double)(float.NaN);
-            Chart1.ChartAreas[0].AxisY.Maximum = (double)(float.NaN);
+            Chart1.ChartAreas[0].AxisY.Minimum = double.NaN;
+            Chart1.ChartAreas[0].AxisY.Maximum = double.NaN;
             Chart1.ChartAreas[0].AxisY.ScaleView.Zoomable = true;
             Chart1.ChartAreas[0].AxisY.IsLogarithmic = false;
             Chart1.ChartAreas[0].AxisY.ScrollBar.Enabled = false;
@@ -554,8 +553,8 @@ namespace PCLinkMSChart
                 myDataStruct.mDate = this._Para1DataList[i].mDate;
                 myDataStruct.mTime = this._Para1DataList[i].mTime;
                 myDataStruct.PSlot = this._Para1DataList[i].PSlot;
-                myDataStruct.PValue = Convert.ToSingle(this._Para1DataList[i].PValue);
-                myDataStruct.SValue = Convert.ToSingle(this._Para1DataList[i].SValue);
+                myDataStruct.PValue = this._Para1DataList[i].PValue;
+                myDataStruct.SValue = this._Para1DataList[i].SValue;
                 myDataStruct.sShowPName = this._Para1DataList[i].sShowPName;
                 myDataStruct.sShowPUnit = this._Para1DataList[i].sShowPUnit;
                 myDataStruct.sShowSName = this._Para1DataList[i].sShowSName;

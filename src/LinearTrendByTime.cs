@@ -303,13 +303,13 @@ namespace PCLinkMSChart
                 // Example: rank 50 and upper 180 give ceil(205 / 50) * 50 = 250; lower 70 gives
                 // floor(45 / 50) * 50 = 0. The target bounds take part even when the band is
                 // hidden, and are 0 when setPara1TargetRange was never called.
-                para1_Y_Max = Math.Ceiling(Convert.ToSingle((_Para1_Taraget_U + Convert.ToSingle(_Para1YRank) / 2) / _Para1YRank)) * _Para1YRank;
-                para1_Y_Min = Math.Floor(Convert.ToSingle((_Para1_Taraget_L  - Convert.ToSingle(_Para1YRank) / 2) / _Para1YRank)) * _Para1YRank;
+                para1_Y_Max = Math.Ceiling(Convert.ToSingle((_Para1_Taraget_U + _Para1YRank / 2) / _Para1YRank)) * _Para1YRank;
+                para1_Y_Min = Math.Floor(Convert.ToSingle((_Para1_Taraget_L  - _Para1YRank / 2) / _Para1YRank)) * _Para1YRank;
 
                 // Same padding on the data extremes, combined with the target values; a data
                 // maximum of 250 gives ceil(275 / 50) * 50 = 300.
-                para1_Y_Max = DataDefine.returnMax(para1_Y_Max, Math.Ceiling(Convert.ToSingle((_P1YMax + Convert.ToSingle(_Para1YRank) / 2) / _Para1YRank)) * _Para1YRank);
-                para1_Y_Min = DataDefine.returnMin(para1_Y_Min, Math.Floor(Convert.ToSingle((_P1YMin - Convert.ToSingle(_Para1YRank) / 2) / _Para1YRank)) * _Para1YRank);
+                para1_Y_Max = DataDefine.returnMax(para1_Y_Max, Math.Ceiling(Convert.ToSingle((_P1YMax + _Para1YRank / 2) / _Para1YRank)) * _Para1YRank);
+                para1_Y_Min = DataDefine.returnMin(para1_Y_Min, Math.Floor(Convert.ToSingle((_P1YMin - _Para1YRank / 2) / _Para1YRank)) * _Para1YRank);
                 // Y never starts below zero, even when padding pushes the floor negative.
                 if (para1_Y_Min < 0)
                     para1_Y_Min = 0;
@@ -712,7 +712,6 @@ namespace PCLinkMSChart
                                 {
                                     Chart1.Series["P1AvgPoint"].Points.AddXY(x, avg);
                                     Chart1.Series["P1AvgPoint"].Points[Chart1.Series["P1AvgPoint"].Points.Count - 1].ToolTip = pvalue;                        
-                                    DataPoint dp = Chart1.Series["P1AvgPoint"].Points[Chart1.Series["P1AvgPoint"].Points.Count - 1];
                                 }                
                                 Chart1.Series["P1AvgLine"].Points.AddXY(x, avg);                                
                             }
@@ -722,7 +721,6 @@ namespace PCLinkMSChart
                                 {
                                     Chart1.Series["P2AvgPoint"].Points.AddXY(x, avg);
                                     Chart1.Series["P2AvgPoint"].Points[Chart1.Series["P2AvgPoint"].Points.Count - 1].ToolTip = pvalue;                        
-                                    DataPoint dp = Chart1.Series["P2AvgPoint"].Points[Chart1.Series["P2AvgPoint"].Points.Count - 1];
                                 }                                        
                                 Chart1.Series["P2AvgLine"].Points.AddXY(x, avg);                                
                             }
@@ -732,7 +730,6 @@ namespace PCLinkMSChart
                                 {
                                     Chart1.Series["P3AvgPoint"].Points.AddXY(x, avg);
                                     Chart1.Series["P3AvgPoint"].Points[Chart1.Series["P3AvgPoint"].Points.Count - 1].ToolTip = pvalue;                        
-                                    DataPoint dp = Chart1.Series["P3AvgPoint"].Points[Chart1.Series["P3AvgPoint"].Points.Count - 1];
                                 }                                
                                 Chart1.Series["P3AvgLine"].Points.AddXY(x, avg);                                
                             }

@@ -31,8 +31,7 @@ namespace PCLinkMSChart
         {
             Chart1.Size = new System.Drawing.Size(Chart1.Width, Chart1.Height);
             System.IO.MemoryStream mMS = new System.IO.MemoryStream();
-            System.Windows.Forms.DataVisualization.Charting.ChartImageFormat mF = System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Png;
-            Chart1.SaveImage(mMS, mF);
+            Chart1.SaveImage(mMS, System.Windows.Forms.DataVisualization.Charting.ChartImageFormat.Png);
             return mMS.ToArray();
         }
 
@@ -390,11 +389,11 @@ namespace PCLinkMSChart
 
             if (_Para1DataList != null && _Para1DataList.Count > 0)
             {
-                mMaxX = Math.Ceiling((double)(Convert.ToSingle(_Para1_Taraget_U + (Convert.ToSingle(_Para1YRank) / 2)) / _Para1YRank)) * _Para1YRank;
-                mMinX = Math.Floor((double)(Convert.ToSingle(_Para1_Taraget_L - (Convert.ToSingle(_Para1YRank) / 2)) / _Para1YRank)) * _Para1YRank;
+                mMaxX = Math.Ceiling((double)(Convert.ToSingle(_Para1_Taraget_U + (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank;
+                mMinX = Math.Floor((double)(Convert.ToSingle(_Para1_Taraget_L - (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank;
 
-                mMaxX = DataDefine.returnMax(mMaxX, Math.Ceiling((double)(Convert.ToSingle(_P1YMax + (Convert.ToSingle(_Para1YRank) / 2)) / _Para1YRank)) * _Para1YRank);
-                mMinX = DataDefine.returnMin(mMinX, Math.Floor((double)(Convert.ToSingle(_P1YMin - (Convert.ToSingle(_Para1YRank) / 2)) / _Para1YRank)) * _Para1YRank);
+                mMaxX = DataDefine.returnMax(mMaxX, Math.Ceiling((double)(Convert.ToSingle(_P1YMax + (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank);
+                mMinX = DataDefine.returnMin(mMinX, Math.Floor((double)(Convert.ToSingle(_P1YMin - (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank);
 
                 if (mMinX < 0)
                 {
@@ -870,7 +869,7 @@ namespace PCLinkMSChart
             {
                 if (AvgData[k].recCount > 0)
                 {
-                    mAvg = ChartPublicFunction.ProRound(AvgData[k].Avg / Convert.ToSingle(AvgData[k].recCount), 1);
+                    mAvg = ChartPublicFunction.ProRound(AvgData[k].Avg / AvgData[k].recCount, 1);
                     AvgDataDraw[k].Avg = mAvg;
                     AvgDataDraw[k].recCount = AvgData[k].recCount;
                     tip = _strPara1 + " " + _strAvg + Environment.NewLine + mAvg.ToString()  +" (" + _Para1ShowUnit+")";
@@ -907,7 +906,7 @@ namespace PCLinkMSChart
                     isAnother = false;
                     if (AvgDataDraw[i].recCount > 0)
                     {
-                        for (j = (short)(i + 1); j < AvgDataDraw.Length; j++)
+                        for (j = i + 1; j < AvgDataDraw.Length; j++)
                         {
                             if (AvgDataDraw[j].recCount > 0)
                             {
@@ -928,7 +927,7 @@ namespace PCLinkMSChart
                             AvgDataDraw[k].Avg = AvgDataDraw[k - 1].Avg + tmp ;
                         }
 
-                        i = (short)(j - 1);  //外層FOR執行時才會有i+1的動作
+                        i = j - 1;  //外層FOR執行時才會有i+1的動作
                     }
                 }
             }

@@ -432,7 +432,7 @@ namespace PCLinkMSChart
                 // Integer division maps a slot to its date label. With 3 slots per date, slot 7
                 // maps to label 2, the third date; every slot of a date carries the same label
                 // text.
-                int chartXsValueNum = Convert.ToInt32(Math.Floor(Convert.ToDouble(i / _EachDateRecCount)));
+                int chartXsValueNum = i / _EachDateRecCount;
                 // X values are strings, so the chart places points by order, and point i of each
                 // Slot series lines up with YValuesShow[i].
                 Chart1.Series["Slot1"].Points.AddXY(XValues[chartXsValueNum], YValuesShow[i].SysValue);
@@ -1080,7 +1080,7 @@ namespace PCLinkMSChart
             string titleText="";
 
             //======相關訊息 =========================
-            string myMessage="",myMessageConbine;
+            string myMessage="";
             Int16 mySeriesIndex;
             BPDataStruct aBPDataStruct;
             //======Y軸數值 =========
@@ -1127,9 +1127,7 @@ namespace PCLinkMSChart
                     // Three tooltip lines: caption with value and unit, then the date, then the
                     // time.
                     myMessage = titleText + " :" + axisYValue.ToString() + " (" + unitShow + ")\n" + aBPDataStruct.mDate + "\n" + aBPDataStruct.mTime;
-                    myMessageConbine = myMessage;
-
-                    e.Text = myMessageConbine;
+                    e.Text = myMessage;
                 }
 
             }

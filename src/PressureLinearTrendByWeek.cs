@@ -555,17 +555,17 @@ namespace PCLinkMSChart
                 // Each limit is rounded outward to a multiple of the rank after adding half a rank
                 // of margin. Example with _BPRank 20 and a Sys target of 90~140: max =
                 // ceil((140+10)/20)*20 = ceil(7.5)*20 = 160, min = floor((90-10)/20)*20 = 80.
-                mOverYMax = Math.Ceiling((float)(_Sys_Taraget_U + Convert.ToSingle(_BPRank) / 2) / _BPRank) * _BPRank;
-                mOverYMin = Math.Floor((float)(_Sys_Taraget_L - Convert.ToSingle(_BPRank) / 2) / _BPRank) * _BPRank;
+                mOverYMax = Math.Ceiling((float)(_Sys_Taraget_U + _BPRank / 2) / _BPRank) * _BPRank;
+                mOverYMin = Math.Floor((float)(_Sys_Taraget_L - _BPRank / 2) / _BPRank) * _BPRank;
 
                 // The Dia band's rounded limits are combined with the Sys ones through
                 // DataDefine.returnMax and returnMin before the actual readings are compared.
-                mOverYMax = DataDefine.returnMax(mOverYMax, Math.Ceiling((float)(_Dia_Taraget_U + Convert.ToSingle(_BPRank) / 2) / _BPRank) * _BPRank);
-                mOverYMin = DataDefine.returnMin(mOverYMin, Math.Floor((float)(_Dia_Taraget_L - Convert.ToSingle(_BPRank) / 2) / _BPRank) * _BPRank);
+                mOverYMax = DataDefine.returnMax(mOverYMax, Math.Ceiling((float)(_Dia_Taraget_U + _BPRank / 2) / _BPRank) * _BPRank);
+                mOverYMin = DataDefine.returnMin(mOverYMin, Math.Floor((float)(_Dia_Taraget_L - _BPRank / 2) / _BPRank) * _BPRank);
 
                 //再比較實際值
-                mOverYMax = DataDefine.returnMax(mOverYMax, Math.Ceiling((float)((_BPYMax + Convert.ToSingle(_BPRank) / 2) / _BPRank)) * _BPRank);
-                mOverYMin = DataDefine.returnMin(mOverYMin, Math.Floor((float)((_BPYMin - Convert.ToSingle(_BPRank) / 2) / _BPRank)) * _BPRank);
+                mOverYMax = DataDefine.returnMax(mOverYMax, Math.Ceiling((float)((_BPYMax + _BPRank / 2) / _BPRank)) * _BPRank);
+                mOverYMin = DataDefine.returnMin(mOverYMin, Math.Floor((float)((_BPYMin - _BPRank / 2) / _BPRank)) * _BPRank);
 
                 // A target or reading near 0 can push the floor below zero; for example, unset
                 // targets of 0 with rank 20 give floor((0-10)/20)*20 = -20, which is clamped to 0
@@ -580,8 +580,8 @@ namespace PCLinkMSChart
                 mOverHRYMax = Math.Ceiling((float)(_HR_Taraget_U + (_HRRank / 2)) / _HRRank) * _HRRank;
                 mOverHRYMin = Math.Floor((float)(_HR_Taraget_L - (_HRRank / 2)) / _HRRank) * _HRRank;
 
-                mOverHRYMax = DataDefine.returnMax(mOverHRYMax, Math.Ceiling((float)((_HRYMax + Convert.ToSingle(_HRRank) / 2) / _HRRank)) * _HRRank);
-                mOverHRYMin = DataDefine.returnMin(mOverHRYMin, Math.Floor((float)((_HRYMin - Convert.ToSingle(_HRRank) / 2) / _HRRank)) * _HRRank);
+                mOverHRYMax = DataDefine.returnMax(mOverHRYMax, Math.Ceiling((float)((_HRYMax + _HRRank / 2) / _HRRank)) * _HRRank);
+                mOverHRYMin = DataDefine.returnMin(mOverHRYMin, Math.Floor((float)((_HRYMin - _HRRank / 2) / _HRRank)) * _HRRank);
 
                 if (mOverHRYMin < 0)
                 {
@@ -1216,12 +1216,12 @@ namespace PCLinkMSChart
                         {
                             if (rec == 0)
                             {
-                                chkValue = AvgDataDraw_Sys[(short)rec1].Avg;
+                                chkValue = AvgDataDraw_Sys[rec1].Avg;
                                 Chart1.Series["SysAvgLine"].Points.AddXY(rec1, chkValue);
                             }
                             else if (rec == 1)
                             {
-                                chkValue = AvgDataDraw_Dia[(short)rec1].Avg;
+                                chkValue = AvgDataDraw_Dia[rec1].Avg;
                                 Chart1.Series["DiaAvgLine"].Points.AddXY(rec1, chkValue);
                             }
                         }
@@ -1239,7 +1239,7 @@ namespace PCLinkMSChart
                 {
                     for (rec2 = firstLast.firstIdx; rec2 <= firstLast.lastIdx; rec2++)
                     {
-                        chkValue = AvgDataDraw_HR[(short)rec2].Avg;
+                        chkValue = AvgDataDraw_HR[rec2].Avg;
                         Chart1.Series["HRAvgLine"].Points.AddXY(rec2, chkValue);
                     }
                 }
@@ -1324,7 +1324,7 @@ namespace PCLinkMSChart
                     doAgain = false;
                     if (AvgDataDraw[rec].recCount > 0)
                     {
-                        for (rec1 = Convert.ToInt16(rec + 1); rec1 < AvgDataDraw.Length; rec1++)
+                        for (rec1 = rec + 1; rec1 < AvgDataDraw.Length; rec1++)
                         {
                             if (AvgDataDraw[rec1].recCount > 0)
                             {
@@ -1351,7 +1351,7 @@ namespace PCLinkMSChart
                         }
                         // Setting rec to rec1 - 1 lets the loop increment land on the next anchor
                         // and skip the slots just filled.
-                        rec = Convert.ToInt16(rec1 - 1);
+                        rec = rec1 - 1;
                     }
                 }
             }

@@ -55,11 +55,10 @@ namespace PCLinkMSChart
         {
             try
             {
-                OriginalCulture = new CultureInfo(System.Globalization.CultureInfo.InstalledUICulture.Name.ToString(), true);
+                OriginalCulture = new CultureInfo(System.Globalization.CultureInfo.InstalledUICulture.Name, true);
                 // The input must put the AM/PM designator before a 24-hour hour, as in
                 // getOSTimeFormat.
-                string tmpStr = DateTime.ParseExact(Time.ToString(), getOSTimeFormat(), OriginalCulture).ToShortTimeString().ToString();
-                return tmpStr;
+                return DateTime.ParseExact(Time.ToString(), getOSTimeFormat(), OriginalCulture).ToShortTimeString();
             }
             catch (Exception)
             {
@@ -75,9 +74,8 @@ namespace PCLinkMSChart
         public static int transOSTime_Hour(object Time)
         {
             // No try here, so unparsable input throws instead of returning a default.
-            OriginalCulture = new CultureInfo(System.Globalization.CultureInfo.InstalledUICulture.Name.ToString(), true);
-            int tmpTime = DateTime.ParseExact(Time.ToString(), getOSTimeFormat(), OriginalCulture).Hour;
-            return tmpTime;
+            OriginalCulture = new CultureInfo(System.Globalization.CultureInfo.InstalledUICulture.Name, true);
+            return DateTime.ParseExact(Time.ToString(), getOSTimeFormat(), OriginalCulture).Hour;
         }
 
         /// <summary>
@@ -88,7 +86,7 @@ namespace PCLinkMSChart
         {
             // Escaping keeps the slash literal in custom formatting. For example, "M/d/yyyy"
             // becomes "M\/d\/yyyy".
-            return OriginalCulture.DateTimeFormat.ShortDatePattern.ToString().Replace("/","\\/");
+            return OriginalCulture.DateTimeFormat.ShortDatePattern.Replace("/","\\/");
         }
 
         /// <summary>
