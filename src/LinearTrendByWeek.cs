@@ -377,7 +377,7 @@ namespace PCLinkMSChart
         public void showChart()
         {
 
-            double mMaxX = 0, mMinX = 0;
+            double mMaxY = 0, mMinY = 0;
 
             //畫出T/R
             if (_bShowTargetRange)
@@ -389,26 +389,26 @@ namespace PCLinkMSChart
 
             if (_Para1DataList != null && _Para1DataList.Count > 0)
             {
-                mMaxX = Math.Ceiling((double)(Convert.ToSingle(_Para1_Taraget_U + (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank;
-                mMinX = Math.Floor((double)(Convert.ToSingle(_Para1_Taraget_L - (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank;
+                mMaxY = Math.Ceiling((double)(Convert.ToSingle(_Para1_Taraget_U + (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank;
+                mMinY = Math.Floor((double)(Convert.ToSingle(_Para1_Taraget_L - (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank;
 
-                mMaxX = DataDefine.returnMax(mMaxX, Math.Ceiling((double)(Convert.ToSingle(_P1YMax + (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank);
-                mMinX = DataDefine.returnMin(mMinX, Math.Floor((double)(Convert.ToSingle(_P1YMin - (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank);
+                mMaxY = DataDefine.returnMax(mMaxY, Math.Ceiling((double)(Convert.ToSingle(_P1YMax + (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank);
+                mMinY = DataDefine.returnMin(mMinY, Math.Floor((double)(Convert.ToSingle(_P1YMin - (_Para1YRank / 2)) / _Para1YRank)) * _Para1YRank);
 
-                if (mMinX < 0)
+                if (mMinY < 0)
                 {
-                    mMinX = 0;
+                    mMinY = 0;
                 }
             }
             else
             {
-                if (!DataDefine.decideNoDataMinMax(_Para1, _Para1Unit, ref mMaxX, ref mMinX))
+                if (!DataDefine.decideNoDataMinMax(_Para1, _Para1Unit, ref mMaxY, ref mMinY))
                 {
                     throw new Exception("Fail to decide Para1 no data min & max");
                 }
             }
 
-            Chart1.ChartAreas["Default"].AxisY.ScaleView.Zoom(mMinX, mMaxX);
+            Chart1.ChartAreas["Default"].AxisY.ScaleView.Zoom(mMinY, mMaxY);
 
             Chart1.Invalidate();
         }
@@ -707,7 +707,7 @@ namespace PCLinkMSChart
         private void addPoint(int index)
         {
             int idx;
-            float idxP1;
+            float mP1Value;
             string tip;
 
             System.Collections.Generic.List<MPStandardWeekStruct> mData = null;
@@ -745,9 +745,9 @@ namespace PCLinkMSChart
                 for (int j = 0; j < mData[i].timeLink.Count; j++)
                 {
                     idx = mData[i].timeLink[j].section0;
-                    idxP1 = mData[i].timeLink[j].P1Value;
+                    mP1Value = mData[i].timeLink[j].P1Value;
                     
-                    tip = _strPara1 + ": " + idxP1.ToString() + " (" + _Para1ShowUnit + ")";
+                    tip = _strPara1 + ": " + mP1Value.ToString() + " (" + _Para1ShowUnit + ")";
                     if (float.IsNaN(mData[i].timeLink[j].P2Value) == false)
                     {
                         if (mData[i].timeLink[j].iSStatus == 0)
@@ -776,7 +776,7 @@ namespace PCLinkMSChart
 
                     tip = tip + Environment.NewLine + mData[i].mDate + " " + mData[i].timeLink[j].mTime;
 
-                    mPoint.Points.AddXY(idx, idxP1);
+                    mPoint.Points.AddXY(idx, mP1Value);
                     mPoint.Points[mPoint.Points.Count - 1].ToolTip = tip;
                     totalPointCount++;
                 }
